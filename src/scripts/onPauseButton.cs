@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class onPauseButton : MonoBehaviour
+{
+    public bool pausing = false;
+    private void OnMouseEnter()
+    {
+        pausing = true;
+    }
+}
