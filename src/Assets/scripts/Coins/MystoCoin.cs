@@ -48,7 +48,7 @@ public class MystoCoin : MonoBehaviour
     void Update()
     {
         mystoScore = PlayerPrefs.GetInt("mysto");
-        if (this.gameObject.transform.parent.gameObject.transform.position.x > 14 && mystoScore < 100)
+        if (this.gameObject.transform.parent.gameObject.transform.position.x > 14 && mystoScore < 100 && PlayerPrefs.GetInt("played") >= 5)
         {
             spawnable = true;
         }
