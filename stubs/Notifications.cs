@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace Unity.Notifications.Android
 {
-    public enum Importance { None, Low, Default, High }
+    public enum Importance { Low }
 
     public class AndroidNotificationChannel
     {
