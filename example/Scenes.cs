@@ -42,9 +42,7 @@ public static class Scenes
         Texts(null, "title");
         Find("title").AddComponent<logoColor>();
         Make("cloud", null, -4, 4).AddComponent<translateFromToFrom>();
-        var cloudReverse = Make("cloudReverse", null, 4, 4);
-        cloudReverse.transform.eulerAngles = new Vector3(0, 0, 180);
-        cloudReverse.AddComponent<translateFromToFromReverse>();
+        Make("cloudReverse", null, 4, 4).AddComponent<translateFromToFromReverse>();
         Wire();
     }
 

@@ -59,8 +59,6 @@ namespace UnityEngine
         public Transform parent;
         public Vector3 localPosition;
         public Vector3 localScale = new Vector3(1, 1, 1);
-        /// <summary>Only the turn about z, which Translate follows.</summary>
-        public Vector3 eulerAngles;
 
         public Vector3 position
         {
@@ -68,11 +66,9 @@ namespace UnityEngine
             set => localPosition = parent == null ? value : value - parent.position;
         }
 
-        /// <summary>Moves along the object's own axes.</summary>
         public void Translate(Vector3 translation)
         {
-            var (sin, cos) = Math.SinCos(eulerAngles.z * Math.PI / 180);
-            position += new Vector3((float)(translation.x * cos - translation.y * sin), (float)(translation.x * sin + translation.y * cos), translation.z);
+            position += translation;
         }
     }
 

@@ -135,12 +135,12 @@ public class LobbyTests : Play
     [Fact]
     public void ChestFrom150GivesOneCardAndATapGoesBack()
     {
-        Launch(("ScoreInv", 200), ("cardB", 3));
+        Launch(("ScoreInv", 350), ("cardB", 3));
         Type("click LobbyPanelSwitcher.switchToChests");
-        Assert.Equal(("200 / 150", Color.green), (Text("scoreInv").text, Text("scoreInv").color));
+        Assert.Equal(("350 / 150", Color.green), (Text("scoreInv").text, Text("scoreInv").color));
         Type("click LobbyPanelSwitcher.openChest");
         Assert.Equal(new[] { "chestPanel" }, ShownOf(panels));
-        Assert.Equal(50, PlayerPrefs.GetInt("ScoreInv"));
+        Assert.Equal(200, PlayerPrefs.GetInt("ScoreInv"));
         Type("frames 45");
         Assert.Equal(new[] { "closedChest" }, ShownOf("closedChest", "openChest", "cardJ", "cardB", "cardMessi"));
         Type("frames 10");
@@ -149,7 +149,11 @@ public class LobbyTests : Play
         Assert.Equal(card == "cardB" ? 4 : 1, PlayerPrefs.GetInt(card));
         Type("frames 30", "tap");
         Assert.Equal(new[] { "chestsPanel" }, ShownOf(panels));
-        Assert.Equal("50 / 150", Text("scoreInv").text);
+        Assert.Equal("200 / 150", Text("scoreInv").text);
+        // A tap while the next chest opens waits for its card.
+        Type("click LobbyPanelSwitcher.openChest", "tap", "frames 60");
+        Assert.Equal(new[] { "chestPanel" }, ShownOf(panels));
+        Assert.Equal(5, new[] { "cardJ", "cardB", "cardMessi" }.Sum(PlayerPrefs.GetInt));
     }
 
     [Fact]

@@ -42,6 +42,7 @@ public class chest : MonoBehaviour
                 cardJ.SetActive(false);
                 cardB.SetActive(false);
                 cardMessi.SetActive(false);
+                animationEnded = false;
             }
         }
         if (animating)

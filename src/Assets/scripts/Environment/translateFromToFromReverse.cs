@@ -21,11 +21,11 @@ public class translateFromToFromReverse : MonoBehaviour
     {
         if (this.gameObject.transform.position.y >= FirstPostionY)
         {
-            up = true;
+            up = false;
         }
         if (this.gameObject.transform.position.y <= SecondPostionY)
         {
-            up = false;
+            up = true;
         }
 
         if (up == true)
