@@ -22,8 +22,6 @@ public class charControler : MonoBehaviour
     //Initialization
     void Start()
     {
-        int charInt = PlayerPrefs.GetInt("char");
-
         loader = GetComponent<loadMapChar>();
         charChar = loader.charChar;
 

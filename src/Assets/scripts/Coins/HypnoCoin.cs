@@ -39,7 +39,7 @@ public class HypnoCoin : MonoBehaviour
     private void Update()
     {
         HypnoScore = PlayerPrefs.GetInt("hypno");
-        if ((gameObject.transform.parent.gameObject.transform.position.x > 14f) && (HypnoScore < 20f) && (PlayerPrefs.GetInt("played") >= 10))
+        if ((gameObject.transform.parent.gameObject.transform.position.x > 14f) && (HypnoScore < 20) && (PlayerPrefs.GetInt("played") >= 10))
         {
             spawnable = true;
         }
@@ -52,10 +52,6 @@ public class HypnoCoin : MonoBehaviour
                 {
                     setCollactability(true, false);
                 }
-            }
-            else
-            {
-                return;
             }
         }
     }
